@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BuyFullGameAction : ClickableGenericAction {
+	
+	public override void ExecuteAction()
+	{
+		Application.OpenURL( "market://details?id=pl.brasavo.cardust.full" );
+		
+		
+	}
+}
