@@ -9,6 +9,7 @@ public class EnterOFMenuAction : MenuShiftAction {
 		Debug.Log("CarDust ScoreloopAction: running SL init/login code");
 		// Resets the poll count for repeated CheckSocialStatus calls, which stop after 21 checks.
 		callCounter = 0;
+		InvokeRepeating("CheckSocialStatus", 1f, 1f);
 	}
 	
 	public void CheckSocialStatus() {	

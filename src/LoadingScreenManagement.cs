@@ -8,7 +8,7 @@ public class LoadingScreenManagement : MonoBehaviour {
 	{
 		// Only the content for the other build type is switched off; the matching content keeps
 		// its current state.
-		if (CurrentConfig.BUILD_TYPE == CurrentConfig.BuildType.BUILD_FREE) {
+		if (CurrentConfig.BUILD_TYPE == BuildType.Free) {
 			fullContent.gameObject.SetActiveRecursively(false);
 		} else {
 			freeContent.gameObject.SetActiveRecursively(false);
