@@ -28,6 +28,8 @@ namespace UnityEngine
 			set { activeSelf = value; EngineHost.Refresh(transform); }
 		}
 
+		public bool activeInHierarchy { get { return live; } }
+
 		internal bool live {
 			get { return !destroyed && activeSelf && (transform.parent == null || transform.parent.gameObject.live); }
 		}
