@@ -137,8 +137,8 @@ public static class Scenes
 		foreach (ChangeSteeringAction a in Pair<ChangeSteeringAction>("Steering", options, 1)) { a.steeringDisplay = t[0]; a.steeringExplanation = t[1]; }
 		t = Row("Camera", options, -3);
 		foreach (ChangeCameraModeAction a in Pair<ChangeCameraModeAction>("Camera", options, -3)) { a.cameraDisplay = t[0]; a.cameraExplanation = t[1]; }
-		t = Row("Physics", options, -7);
-		foreach (ChangeCarPhysicsModeAction a in Pair<ChangeCarPhysicsModeAction>("Physics", options, -7)) { a.carPhysicsDisplay = t[0]; }
+		TextMesh physics = Text("PhysicsText", options, 0, -7);
+		foreach (ChangeCarPhysicsModeAction a in Pair<ChangeCarPhysicsModeAction>("Physics", options, -7)) { a.carPhysicsDisplay = physics; }
 		Button<ChangeOrientationAction>("ButtonOrientation", options, 9, -10).orientationDisplay = Text("OrientationText", options, 0, -10);
 		Back(options, main, CurrentMenu.OPTIONS, titles[2]);
 
