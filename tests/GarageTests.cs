@@ -35,6 +35,21 @@ public class GarageTests : SceneTest
 	}
 
 	[Fact]
+	public void CarPresentationCentresTheModelAndSpinsIt()
+	{
+		GameObject model = new GameObject("Model", typeof(MeshFilter));
+		Mesh mesh = new Mesh();
+		mesh.vertices = new[] { new Vector3(1, 0, 0), new Vector3(3, 2, 1) };
+		mesh.RecalculateBounds();
+		model.GetComponent<MeshFilter>().mesh = mesh;
+		model.AddComponent<CarPresentation>();
+		Do("wait 0.5");
+		Assert.Equal("(-1.00, 0.00, 0.00)", mesh.vertices[0].ToString());
+		Assert.Equal("(1.00, 2.00, 1.00)", mesh.vertices[1].ToString());
+		Assert.Equal("(0.98, 0.17, 0.00)", model.transform.right.ToString());
+	}
+
+	[Fact]
 	public void TrackChoiceCyclesAndRockiesIsLocked()
 	{
 		Open("ButtonQuickRace");

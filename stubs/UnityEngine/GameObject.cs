@@ -57,13 +57,8 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
-		// Finds the component class by its name among the loaded assemblies.
-		public Component AddComponent(string className)
-		{
-			Type type = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes())
-				.First(t => t.Name == className && typeof(Component).IsAssignableFrom(t));
-			return AddComponent(type);
-		}
+		// The scripts and the engine stand-in are one assembly, where the class is found by its name.
+		public Component AddComponent(string className) { return AddComponent(Type.GetType(className)); }
 
 		public Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c)); }
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
