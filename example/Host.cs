@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Linq;
 using System.Text;
 using UnityEngine;
 
@@ -22,7 +21,8 @@ public class Host
 
 	public void Wait(float seconds)
 	{
-		for (int i = 0; i < Math.Round(seconds / Time.FRAME); i++) { EngineHost.Frame(); }
+		int frames = (int)Math.Round(seconds / Time.FRAME);
+		for (int i = 0; i < frames; i++) { EngineHost.Frame(); }
 	}
 
 	// Runs one command line; gives back what it has to say, or null.
