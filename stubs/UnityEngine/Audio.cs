@@ -33,7 +33,7 @@ namespace UnityEngine
 		// The live camera tagged MainCamera.
 		public static Camera main {
 			get {
-				GameObject o = EngineHost.objects.FirstOrDefault(g => g.live && g.tag == "MainCamera" && g.GetComponent<Camera>() != null);
+				GameObject o = EngineHost.objects.FirstOrDefault(g => g.activeInHierarchy && g.tag == "MainCamera" && g.GetComponent<Camera>() != null);
 				return o == null ? null : o.GetComponent<Camera>();
 			}
 		}

@@ -18,7 +18,7 @@ namespace UnityEngine
 		{
 			List<Component> found = new List<Component>();
 			foreach (Transform t in transform.Subtree()) {
-				if (!includeInactive && !t.gameObject.live) { continue; }
+				if (!includeInactive && !t.gameObject.activeInHierarchy) { continue; }
 				foreach (Component c in t.gameObject.components) {
 					if (type.IsInstanceOfType(c)) { found.Add(c); }
 				}

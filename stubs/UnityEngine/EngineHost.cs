@@ -63,11 +63,11 @@ namespace UnityEngine
 			if (loading) { return; }
 			foreach (Transform t in top.Subtree().ToArray()) {
 				GameObject o = t.gameObject;
-				bool now = o.live;
+				bool now = o.activeInHierarchy;
 				if (now == o.isLive) { continue; }
 				o.isLive = now;
 				foreach (MonoBehaviour mb in o.components.OfType<MonoBehaviour>().ToArray()) {
-					if (o.live != now) { break; }
+					if (o.activeInHierarchy != now) { break; }
 					if (now && !mb.awoken) { Wake(mb); } else { Sync(mb); }
 				}
 			}
@@ -108,7 +108,7 @@ namespace UnityEngine
 			}
 		}
 
-		static bool Running(MonoBehaviour mb) { return mb.gameObject.live && mb.enabled; }
+		static bool Running(MonoBehaviour mb) { return mb.gameObject.activeInHierarchy && mb.enabled; }
 
 		// Start runs once, before the first update, while the script is live and enabled.
 		static void Call(MonoBehaviour mb, string message)
@@ -139,11 +139,11 @@ namespace UnityEngine
 			Time.time += Time.deltaTime;
 			foreach (string message in new[] { "Start", "FixedUpdate", "Update", "LateUpdate" }) {
 				if (message == "LateUpdate") { RunInvocations(); }
-				foreach (MonoBehaviour mb in objects.ToArray().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray()) {
+				foreach (MonoBehaviour mb in objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray()) {
 					Call(mb, message);
 				}
 				if (message == "FixedUpdate") {
-					foreach (GameObject o in objects.ToArray().Where(g => g.live)) {
+					foreach (GameObject o in objects.ToArray().Where(g => g.activeInHierarchy)) {
 						Rigidbody body = o.GetComponent<Rigidbody>();
 						if (body != null) { o.transform.position = o.transform.position + body.velocity * Time.deltaTime; }
 					}

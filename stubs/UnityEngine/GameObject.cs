@@ -28,10 +28,8 @@ namespace UnityEngine
 			set { activeSelf = value; EngineHost.Refresh(transform); }
 		}
 
-		public bool activeInHierarchy { get { return live; } }
-
-		internal bool live {
-			get { return !destroyed && activeSelf && (transform.parent == null || transform.parent.gameObject.live); }
+		public bool activeInHierarchy {
+			get { return !destroyed && activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
 		public void SetActiveRecursively(bool state)
@@ -65,12 +63,12 @@ namespace UnityEngine
 
 		public static GameObject Find(string name)
 		{
-			return EngineHost.objects.FirstOrDefault(o => o.live && o.name == name);
+			return EngineHost.objects.FirstOrDefault(o => o.activeInHierarchy && o.name == name);
 		}
 
 		public static GameObject FindGameObjectWithTag(string tag)
 		{
-			return EngineHost.objects.FirstOrDefault(o => o.live && o.tag == tag);
+			return EngineHost.objects.FirstOrDefault(o => o.activeInHierarchy && o.tag == tag);
 		}
 	}
 }

@@ -1,6 +1,4 @@
 // Stand-in for the Unity engine's colliders, rays, layers and rigid bodies (not the engine itself).
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
 	public abstract class Collider : Component
@@ -40,7 +38,7 @@ namespace UnityEngine
 			foreach (GameObject o in EngineHost.objects.ToArray()) {
 				Collider c = o.GetComponent<Collider>();
 				RaycastHit hit;
-				if (c != null && o.live && c.enabled && (layerMask & (1 << o.layer)) != 0
+				if (c != null && o.activeInHierarchy && c.enabled && (layerMask & (1 << o.layer)) != 0
 					&& c.Raycast(ray, out hit, distance) && (!found || hit.distance < hitInfo.distance)) {
 					hitInfo = hit;
 					found = true;
