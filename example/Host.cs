@@ -83,7 +83,8 @@ public class Host
 		}
 		text.Append("\n");
 		if (Camera.main.audio != null) {
-			text.Append(string.Format(CultureInfo.InvariantCulture, "music volume: {0:0.00}, effects volume: {1:0.00}\n", Camera.main.audio.volume, AudioListener.volume));
+			text.Append(string.Format(CultureInfo.InvariantCulture, "music volume: {0:0.00}, effects volume: {1:0.00}\n",
+				Camera.main.audio.volume * (Camera.main.audio.ignoreListenerVolume ? 1f : AudioListener.volume), AudioListener.volume));
 		}
 		CarCameraBase race = Camera.main.GetComponent<CarCameraBase>();
 		if (race != null) {

@@ -5,8 +5,9 @@ using UnityEngine;
 /// </summary>
 public class LevelMusic : MonoBehaviour {
 
-	// Music plays at the music volume; every other sound goes through the listener at the effects volume.
+	// Music plays at the music volume alone; every other sound goes through the listener at the effects volume.
 	public void SetupLevelMusic(CurrentConfig cc) {
+		audio.ignoreListenerVolume = true;
 		audio.volume = cc.musicVolume;
 		AudioListener.volume = cc.fxVolume;
 		audio.Play();

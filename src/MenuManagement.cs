@@ -17,8 +17,7 @@ public class MenuManagement : GenericAction
 	void OnEnable ()
 	{  
         // OnEnable can run before Start, so base.Start is called here as well. PrepareMainMenu is
-        // skipped while currentConfig is still null. On the first activation, both OnEnable and
-        // Start may reach PrepareMainMenu.
+        // skipped while currentConfig is still null; Start then prepares the menu instead.
         base.Start();
 		Screen.orientation = ScreenOrientation.Portrait;
 			
@@ -30,8 +29,10 @@ public class MenuManagement : GenericAction
 	// Use this for initialization
 	void Start ()
 	{
-        base.Start();
-        PrepareMainMenu();
+        if (currentConfig == null) {
+            base.Start();
+            PrepareMainMenu();
+        }
 	}
 
     void FadeSplash() {

@@ -39,14 +39,14 @@ public class MoreGamesButton: GenericAction {
 		// A press counts only if it hits this collider. A release anywhere restores the colour.
 		if (fire && collider.enabled && collider.Raycast(Camera.main.ScreenPointToRay (position), out hit, float.PositiveInfinity))
 		{
-            // With clickAnimation off, a press does nothing, not even OnClick.
+            // With clickAnimation off, a press only calls OnClick.
             if (clickAnimation)
             {
                 colorBuffer = renderer.material.color;
                 renderer.material.color = HIT_COLOR;
                 GlobalMenuAudio.clickAudio.Play();
-                OnClick();
             }
+            OnClick();
 		} else if (unfire)
 		{
 			UnclickButton ();

@@ -19,7 +19,8 @@ public class MenuTests : SceneTest
 		Assert.Equal(0.7f, AudioListener.volume);
 		Assert.False(AudioListener.pause);
 		Assert.Null(Obj("TourTeaser"));
-		Assert.Contains("Ads: an ad would show here.", Output("wait 1.9"));
+		Assert.DoesNotContain("Ads:", Output("wait 1.9"));
+		Assert.True(Shown("Splash"));
 		Assert.False(Get<Animation>("Splash").IsPlaying("Fadeout"));
 		Assert.False(Get<Collider>("ButtonOptions").enabled);
 		Do("wait 0.2");

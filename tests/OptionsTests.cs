@@ -24,7 +24,7 @@ public class OptionsTests : SceneTest
 		Assert.Equal(0f, Config.fxVolume);
 		Assert.Equal(0.5f, Get<MeshFilter>("FXVolumeBar").mesh.vertices[1].x, 3);
 		Assert.True(Get<AudioSource>("Audio").isPlaying);
-		Assert.Equal(0.75f, Camera.main.audio.volume, 3);
+		Assert.Contains("music volume: 0.75, effects volume: 0.00\n", host.Run("show"));
 	}
 
 	[Fact]

@@ -8,6 +8,7 @@ namespace UnityEngine
 	{
 		public float volume = 1f;
 		public bool isPlaying;
+		public bool ignoreListenerVolume;
 
 		public void Play() { isPlaying = true; }
 	}
