@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J12-J15 and J21: the garage's car and track choice, locks, builds and records.
+/// The garage's car and track choice, locks, builds and records.
 /// </summary>
 public class GarageTests : SceneTest
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The menu jobs through the example's scene and its commands: J1, J3, J4, J16, J17, J23, J24, J25.
+/// The main menu, its splash, buttons, keys and credits, through the example's scene and its commands.
 /// </summary>
 public class MenuTests : SceneTest
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J5-J11: the options plane and the laps buttons, through taps.
+/// The options plane and the laps buttons, through taps.
 /// </summary>
 public class OptionsTests : SceneTest
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J22 and the end of J17: a track level's start puts the chosen camera on the player's car.
+/// A track level's start puts the chosen camera on the player's car.
 /// </summary>
 public class RaceTests : SceneTest
 {

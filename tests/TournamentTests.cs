@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J2, J18-J20: the tournament screen, entering a tournament, the saved settings and the return from
+/// The tournament screen, entering a tournament, the saved settings and the return from
 /// a tournament race.
 /// </summary>
 public class TournamentTests : SceneTest
