@@ -14,10 +14,10 @@ public class EnterOFMenuAction : MenuShiftAction {
 	
 	public void CheckSocialStatus() {	
 		
-		bool scorepoop = false;
+		bool slInitialized = false;
 		// if its all set - let the player play with the menu
-		Debug.Log( " --- ScoreloopAction Check Status counter: " + callCounter + " SL initialized: " + scorepoop); 
-		if (scorepoop) {
+		Debug.Log( " --- ScoreloopAction Check Status counter: " + callCounter + " SL initialized: " + slInitialized); 
+		if (slInitialized) {
 			Debug.Log(" --- ScoreloopAction Check Status OK, shifting to SL menu");
 			StartShifting(transform.root, targetMenu, mode);
 			CancelInvoke("CheckSocialStatus");

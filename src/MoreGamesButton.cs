@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class MoreGamesButton: GenericAction {
     public bool clickAnimation = true;
-    static int menuyLayerMask = 1 << 12;
+    static int menuLayerMask = 1 << 12;
     static Color HIT_COLOR = new Color(0.7f,0.7f,0.7f,1f);
     /// <summary>
     /// This starts as HIT_COLOR, so a release before any press leaves the colour alone.
