@@ -4,7 +4,7 @@ public class BuyFullGameAction : ClickableGenericAction {
 	
 	public override void ExecuteAction()
 	{
-		Application.OpenURL( "market://details?id=pl.brasavo.cardust.full" );
+		Application.OpenURL( CurrentConfig.BUY_URL );
 		
 		
 	}

@@ -36,9 +36,8 @@ public class ChangeDiffAction : ClickableGenericAction {
 	}
 	
 	private void SetExplanationText() {
-		// Value 0 is treated as the easiest level; any level other than 0 or Medium gets the hard
-		// text.
-		if ((int) currentConfig.difficulty == 0) {
+		// Any level other than Easy or Medium gets the hard text.
+		if (currentConfig.difficulty == Difficulty.Easy) {
 			diffExplanation.text = "No drift. Repositioning.\nNo obstacles. Bounds help.";
 		} else if (currentConfig.difficulty == Difficulty.Medium) {
 			diffExplanation.text = "Light drift. Repositioning.\nOne obstacle. Bounds help.";

@@ -41,21 +41,21 @@ public class CreditsScroll : MonoBehaviour {
 			transform.Translate(0, 2 * Time.deltaTime, 0);
 			
 			foreach (Transform credit in transform) {
-				// Fades only in the two-unit bands below LOWER_BOUND and above UPPER_BOUND.
-				if ((credit.position.y > LOWER_BOUND-2 
+				// Fades only in the FADE_MARGIN-wide bands below LOWER_BOUND and above UPPER_BOUND.
+				if ((credit.position.y > LOWER_BOUND-FADE_MARGIN 
 						&& credit.position.y < LOWER_BOUND)
 					|| (credit.position.y > UPPER_BOUND 
-						&& credit.position.y < UPPER_BOUND+2)) {
+						&& credit.position.y < UPPER_BOUND+FADE_MARGIN)) {
 					
 					float diff_up = credit.position.y - UPPER_BOUND;
 					float diff_low = LOWER_BOUND - credit.position.y; 
 					
-					// The edge the credit is past gives the positive value; alpha = 1 - dif/2, so
-					// 1 unit past gives 0.5.
+					// The edge the credit is past gives the positive value; alpha = 1 - dif/FADE_MARGIN,
+					// so 1 unit past gives 0.5.
 					float dif = Mathf.Max(diff_up, diff_low);
 					
 					credit.renderer.material.color
-						= new Color(textColor.r, textColor.g, textColor.b, 1 - dif/2);
+						= new Color(textColor.r, textColor.g, textColor.b, 1 - dif/FADE_MARGIN);
 				
 					// Credits get clickable only once they enter the view from below.
 					if (credit.position.y < LOWER_BOUND) { 

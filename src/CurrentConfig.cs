@@ -456,9 +456,9 @@ public class CurrentConfig : MonoBehaviour
 		_lapsNumber = PlayerPrefs.GetInt ("QuickRace.LapsNumber", 2);//2
 		this._musicVolume = PlayerPrefs.GetFloat ("All.MusicVolume", 0.5f);//0.5
 		this._fxVolume = PlayerPrefs.GetFloat ("All.FXVolume", 0.7f);//0.7
-		this._difficulty = (Difficulty)PlayerPrefs.GetInt ("All.Difficulty", 0);
-		this._steeringMode = (SteeringMode)PlayerPrefs.GetInt ("All.SteeringMode", 0);
-		this._cameraType = (CameraType)PlayerPrefs.GetInt ("All.CameraType", 0);
+		this._difficulty = (Difficulty)PlayerPrefs.GetInt ("All.Difficulty", (int)Difficulty.Easy);
+		this._steeringMode = (SteeringMode)PlayerPrefs.GetInt ("All.SteeringMode", (int)SteeringMode.Classic);
+		this._cameraType = (CameraType)PlayerPrefs.GetInt ("All.CameraType", (int)CameraType.Bird);
 		this._orientation = (ScreenOrientation)PlayerPrefs.GetInt ("All.Orientation", 
 			(int)ScreenOrientation.Portrait);
 		//now always old physics
