@@ -39,7 +39,7 @@ public class MenuManagement : GenericAction
         Component[] cs = splashScreen.GetComponentsInChildren(typeof(Animation), true);
         for (int i = 0; i < cs.Length; i++)
         {
-            ((Animation)cs[i]).animation.Play("Fadeout");
+            cs[i].animation.Play("Fadeout");
         }
 
         for (int i = 0; i < menuButtons.Length; i++)
@@ -73,7 +73,7 @@ public class MenuManagement : GenericAction
 			tournamentButton.renderer.material.color = Color.gray;
 			Debug.Log("Disabling tournament button");
 			tournamentButton.collider.enabled = false;
-			((MenuShiftAction)((tournamentButton.GetComponent(typeof(MenuShiftAction)) as MenuShiftAction))).enabled = false;
+			(tournamentButton.GetComponent(typeof(MenuShiftAction)) as MenuShiftAction).enabled = false;
 		} else
 		{
 			tourTeaserButton.gameObject.active = false;
@@ -101,7 +101,7 @@ public class MenuManagement : GenericAction
             Component[] cs = splashScreen.GetComponentsInChildren(typeof(MeshRenderer), true);
             for (int i = 0; i < cs.Length; i++)
             {
-                ((MeshRenderer)cs[i]).renderer.enabled = false;
+                cs[i].renderer.enabled = false;
             }
         }
 

@@ -107,7 +107,7 @@ public class MenuShiftAction : ClickableGenericAction
         Transform backButton = targetPlane.FindChild("CarSelectButtonOk");
         if (backButton)
         {
-            ((MenuShiftAction)(backButton.GetComponent(typeof(MenuShiftAction)) as MenuShiftAction)).targetMenu = originPlane;
+            (backButton.GetComponent(typeof(MenuShiftAction)) as MenuShiftAction).targetMenu = originPlane;
         }
 		
 		GlobalMenuAudio.shiftAudio.Play ();
@@ -123,7 +123,7 @@ public class MenuShiftAction : ClickableGenericAction
             
 			// The easing is ease-in-out. At cnt = -15 the amount is 0, at -1 it is about 0.38, and
 			// at 0 it is 0.5. At 1 it is flipped to about 0.62, and at 15 it reaches 1.
-			float amount = Mathf.Pow((1 - Mathf.Abs((float)cnt / (float)HALF_LENGTH)), 4) * 0.5f;
+			float amount = Mathf.Pow((1 - Mathf.Abs((float)cnt / HALF_LENGTH)), 4) * 0.5f;
 			
 			if (cnt > 0) 
 			{
@@ -141,7 +141,7 @@ public class MenuShiftAction : ClickableGenericAction
                     targetPlane.transform.position = Vector3.Lerp(RIGHT_POSITION, LEFT_OFFSET, amount);
                 } else
                 {
-                    targetPlane.transform.position = Vector3.Lerp(LEFT_OFFSET, CENTRAL_POSITION, ((float)(cnt - HALF_LENGTH) / (float)OFFSET_LENGTH));
+                    targetPlane.transform.position = Vector3.Lerp(LEFT_OFFSET, CENTRAL_POSITION, ((float)(cnt - HALF_LENGTH) / OFFSET_LENGTH));
                 }
             } else
             {
@@ -152,7 +152,7 @@ public class MenuShiftAction : ClickableGenericAction
                     targetPlane.transform.position = Vector3.Lerp(LEFT_POSITION, RIGHT_OFFSET, amount);
                 } else
                 {
-                    targetPlane.transform.position = Vector3.Lerp(RIGHT_OFFSET, CENTRAL_POSITION, ((float)(cnt - HALF_LENGTH) / (float)OFFSET_LENGTH));
+                    targetPlane.transform.position = Vector3.Lerp(RIGHT_OFFSET, CENTRAL_POSITION, ((float)(cnt - HALF_LENGTH) / OFFSET_LENGTH));
                 }
             }
 
